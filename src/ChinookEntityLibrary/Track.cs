@@ -1,0 +1,8 @@
+namespace ChinookEntityLibrary
+{
+    public class Track
+    {
+        public int TrackId { get; set; }
+        public string Name { get; set; }
+    }
+}
