@@ -63,9 +63,9 @@ namespace Lesson10
             }
             _contentLoaded = true;
              
-            string resourceLocatorUri = FindResource();
+            string resourceName = FindResource();
             
-            Stream stream = typeof(Workflow1).Assembly.GetManifestResourceStream(resourceLocatorUri);
+            Stream stream = typeof(Workflow1).Assembly.GetManifestResourceStream(resourceName);
             
             XmlReader reader = null;
             
@@ -80,16 +80,16 @@ namespace Lesson10
             
                 // Create the XML reader and the XAML reader settings.
                 reader = XmlReader.Create(stream);
-                XamlXmlReaderSettings trackingSettings = new System.Xaml.XamlXmlReaderSettings();
+                XamlXmlReaderSettings readerSettings = new System.Xaml.XamlXmlReaderSettings();
                 
                 // Resolve types of the local assembly against the executing assembly.
-                trackingSettings.LocalAssembly = Assembly.GetExecutingAssembly();
+                readerSettings.LocalAssembly = Assembly.GetExecutingAssembly();
                 
                 // Allow protected members to be set on the root object.
-                trackingSettings.AllowProtectedMembersOnRoot = true;
+                readerSettings.AllowProtectedMembersOnRoot = true;
             
                 // Create a XamlReader and give it the XamlSchemaContext.
-                xamlReader = new XamlXmlReader(reader, xamlSchemaContext, trackingSettings);
+                xamlReader = new XamlXmlReader(reader, xamlSchemaContext, readerSettings);
             
                 // Create the object writer settings.
                 XamlObjectWriterSettings writerSettings = new System.Xaml.XamlObjectWriterSettings();

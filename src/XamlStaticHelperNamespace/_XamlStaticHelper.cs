@@ -45,7 +45,7 @@ namespace XamlStaticHelperNamespace
             AssemblyName asmName = new AssemblyName(assemblyNameVal);
 
             // Store the public key token.
-            byte[] originalPublicKey = asmName.GetPublicKeyToken();
+            byte[] publicKeyToken = asmName.GetPublicKeyToken();
             Assembly returnAssembly = null;
 
             try
@@ -57,17 +57,17 @@ namespace XamlStaticHelperNamespace
             {
                 // If the above load failed, try again using only the simple name
                 // together with the original public key token.
-                AssemblyName asmNameNoPublicKey = new AssemblyName(asmName.Name);
+                AssemblyName shortAssemblyName = new AssemblyName(asmName.Name);
 
-                if (originalPublicKey != null)
+                if (publicKeyToken != null)
                 {
-                    // Restore the public key for this assembly.
-                    asmNameNoPublicKey.SetPublicKeyToken(originalPublicKey);
+                    // Restore the public key token for this assembly.
+                    shortAssemblyName.SetPublicKeyToken(publicKeyToken);
                 }
 
                 // This time, don't catch any exceptions since we want the XAML parsing to be able
                 // to fail if we can't load an assembly.
-                returnAssembly = Assembly.Load(asmNameNoPublicKey);
+                returnAssembly = Assembly.Load(shortAssemblyName);
             }
 
             return returnAssembly;
