@@ -113,7 +113,7 @@ namespace Lesson10
                 // Close off the reader and writers.
                 if ((reader != null))
                 {
-                    ((System.IDisposable)(reader)).Dispose();
+                    reader.Dispose();
                 }
                 if ((xamlReader != null))
                 {
